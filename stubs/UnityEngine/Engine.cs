@@ -21,6 +21,7 @@ namespace UnityEngine
         internal static readonly Dictionary<int, string> names = new Dictionary<int, string>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
+        static List<BoxCollider2D> boxes = new List<BoxCollider2D>();
         static HashSet<(BoxCollider2D, BoxCollider2D)> overlaps = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 
         /// <summary>Registers a scene under its name and build index; build lays out its objects.</summary>
@@ -56,6 +57,7 @@ namespace UnityEngine
 
         public static void Frame()
         {
+            boxes = objects.SelectMany(g => g.components.OfType<BoxCollider2D>()).ToList();
             Time.deltaTime = Step * Time.timeScale;
             Time.time += Time.deltaTime;
             if (Time.deltaTime > 0)
@@ -80,8 +82,9 @@ namespace UnityEngine
 
         internal static IEnumerable<GameObject> Live() => objects.Where(g => g.activeInHierarchy).ToList();
 
-        internal static IEnumerable<BoxCollider2D> Colliders() =>
-            Live().SelectMany(g => g.components.OfType<BoxCollider2D>()).Where(c => c.enabled).ToList();
+        /// <summary>The enabled boxes of active objects, among those that the physics world held at the
+        /// start of the frame: a box made during a frame joins at the next, as in the engine.</summary>
+        internal static IEnumerable<BoxCollider2D> Colliders() => boxes.Where(c => c.enabled && !c.destroyed && c.gameObject.activeInHierarchy);
 
         /// <summary>Awake for the scripts of an active object and its children that are not yet awake.</summary>
         internal static void Wake(GameObject go)

@@ -113,6 +113,7 @@ namespace UnityEngine
         public static GameObject Find(string name) => Engine.Live().FirstOrDefault(g => g.name == name);
         public static GameObject FindGameObjectWithTag(string tag) => Engine.Live().FirstOrDefault(g => g.tag == tag);
         public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
+        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Live().Where(g => g.tag == tag).ToArray();
     }
 
     public class Component : Object
