@@ -86,7 +86,7 @@ public class Enemigo : MonoBehaviour {
         // absolute time an attack is allowed, e.g. 10 + 1.5 gives 11.5.
         if (Physics2D.Raycast(transform.position,transform.right, LongitudRay, Mascara))
         {
-            Hit = Physics2D.Raycast(transform.position, transform.right, LongitudRay-0.5f, Mascara);
+            Hit = Physics2D.Raycast(transform.position, transform.right, LongitudRay, Mascara);
             velocidad = 0;
             Anim.SetBool("Quieto", true);
             
@@ -119,7 +119,7 @@ public class Enemigo : MonoBehaviour {
         // after speed was restored above. Both checks share one attack timer.
         if (Physics2D.Raycast(transform.position, transform.right, LongitudRay, MascaraBloqueo))
         {
-            Hit = Physics2D.Raycast(transform.position, transform.right, LongitudRay - 0.5f, MascaraBloqueo);
+            Hit = Physics2D.Raycast(transform.position, transform.right, LongitudRay, MascaraBloqueo);
             velocidad = 0;
             Anim.SetBool("Quieto", true);
 
