@@ -21,7 +21,7 @@ public class Sierra : MonoBehaviour
             SierrraCorteBloqueo.Play();
         }
     }
-    private void OnTriggerExitStay2D(Collider2D Col)
+    private void OnTriggerExit2D(Collider2D Col)
     {
         if (Col.gameObject.tag == "Player" && Comprobador)
         {

@@ -41,6 +41,7 @@ public class Unlocks : MonoBehaviour
         UnlockButton = Buttons[ButtonValor];
         TextSelected = Texts[ButtonValor];
         UnlockButton.interactable = true;
+        MaxLevel++;
     }
     public void SaveLevels()
     {
