@@ -103,6 +103,7 @@ public class Generador2 : MonoBehaviour
             SoldadoScript.ValorDePosicion = 3;
             Instantiate(soldadof, lugar3.position, lugar3.rotation);
             Comprobador3 = false;
+            valor = 0;
         }
         else
         {

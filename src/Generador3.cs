@@ -84,6 +84,7 @@ public class Generador3 : MonoBehaviour
             SoldadoScript.ValorDePosicion = 2;
             Instantiate(soldadof, lugar2.position, lugar2.rotation);
             Comprobador2 = false;
+            valor = 0;
         }
         else
         {
