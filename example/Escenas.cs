@@ -76,7 +76,7 @@ public static class Escenas
         Poner<IniciarInterticial>(Objeto("Interticial"));
     }
 
-    static float Carril(int zona) => -94.5f - 200 * zona;
+    public static float Carril(int zona) => -94.5f - 200 * zona;
 
     static void Nivel()
     {
@@ -105,13 +105,13 @@ public static class Escenas
         ingreso.CostoNivelTexto = Texto("CostoIngreso");
         ingreso.Boton = Objeto("BotonIngreso");
         var cargadores = Poner<Cargadores>(Objeto("Cargadores", tag: "Cargadores"));
-        cargadores.CostoNivel = 500;
+        cargadores.CostoNivel = 200;
         cargadores.admin = admin;
         cargadores.CargadoresTexto = Texto("NivelCargadores");
         cargadores.CostoNivelTexto = Texto("CostoCargadores");
         var daño = Poner<DañoMunicion>(Objeto("DañoMunicion", tag: "Nivelador"));
         daño.DañoMuniciones = 1;
-        daño.CostoNivel = 500;
+        daño.CostoNivel = 200;
         daño.admin = admin;
         daño.DañoTexto = Texto("DañoBalas");
         daño.CostoNivelTexto = Texto("CostoDaño");

@@ -58,8 +58,8 @@ public static class Program
             if (cargadores.NivelCargadores == 0 && admin.recursos >= cargadores.CostoNivel) cargadores.NuevoNivel();
             else if (daño.DañoMuniciones == 1 && admin.recursos >= daño.CostoNivel) daño.NuevoNivel();
             else if (ingreso.Nivel < 4 && admin.recursos >= ingreso.CostoNivel) ingreso.NuevoNivel();
-            // Up to six soldiers, then the funds are saved for the upgrades.
-            if (GameObject.FindGameObjectsWithTag("Player").Length < 6 || daño.DañoMuniciones > 1)
+            // Up to four soldiers, then the funds are saved for the upgrades.
+            if (GameObject.FindGameObjectsWithTag("Player").Length < 4 || daño.DañoMuniciones > 1)
             {
                 Pulsar(Buscar<Button>("BotonSoldado"), Buscar<GeneradorS>("GeneradorS").Pulsacion);
                 Pulsar(Buscar<Button>("BotonAmetrallador"), Buscar<Generador2>("Generador2").Pulsacion);
@@ -71,14 +71,15 @@ public static class Program
             {
                 Buscar<GeneradorVehiculo>("GeneradorTanque").GenerarVehiculo();
                 Buscar<MovimientoTanque>("Tanque").Tanque();
-                Buscar<Vehiculo>("Tanque").Activado();
             });
+            // Each vehicle opens fire once it has come (its arrival event).
+            if (segundo == 12 && GameObject.Find("Tanque")) Buscar<Vehiculo>("Tanque").Activado();
             if (segundo == 15) Pulsar(Buscar<Button>("BotonApache"), () =>
             {
                 Buscar<GeneradorVehiculo>("GeneradorApache").GenerarVehiculo();
                 Buscar<MovimientoApache>("Apache").Helicoptero();
-                Buscar<Vehiculo>("Apache").Activado();
             });
+            if (segundo == 18 && GameObject.Find("Apache")) Buscar<Vehiculo>("Apache").Activado();
             if (segundo == 20) Pulsar(Buscar<Button>("BotonZona1"), () =>
             {
                 Buscar<AdminBotones>("AdminBotones").Btn1();
