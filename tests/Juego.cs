@@ -42,7 +42,11 @@ public static class Juego
 
     public static T Buscar<T>(string nombre) => GameObject.Find(nombre).GetComponent<T>();
 
-    public static void Correr(float segundos) => Engine.Run(segundos);
+    /// <summary>Runs as many frames as make that much game time at timeScale 1.</summary>
+    public static void Correr(float segundos)
+    {
+        for (int i = (int)Math.Round(segundos / Engine.Step); i > 0; i--) Engine.Frame();
+    }
 
     /// <summary>A zombie of the waves (0 plain, 1 with a saw) in a zone's lane, facing the base.</summary>
     public static Enemigo Zombi(int tipo, float x, float velocidad = -0.03f, int zona = 0)

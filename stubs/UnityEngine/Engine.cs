@@ -49,12 +49,6 @@ namespace UnityEngine
             return go;
         }
 
-        /// <summary>Runs as many frames as make that much game time at timeScale 1.</summary>
-        public static void Run(float seconds)
-        {
-            for (int i = (int)Math.Round(seconds / Step); i > 0; i--) Frame();
-        }
-
         public static void Frame()
         {
             boxes = objects.SelectMany(g => g.components.OfType<BoxCollider2D>()).ToList();
