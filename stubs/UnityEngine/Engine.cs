@@ -49,6 +49,8 @@ namespace UnityEngine
             return go;
         }
 
+        /// <summary>One frame: Starts due, physics (rigidbodies, triggers) and FixedUpdate while time runs,
+        /// the Invokes that are due, Update, the destroys that are due, then a pending scene load.</summary>
         public static void Frame()
         {
             boxes = objects.SelectMany(g => g.components.OfType<BoxCollider2D>()).ToList();
