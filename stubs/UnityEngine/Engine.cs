@@ -167,15 +167,11 @@ namespace UnityEngine
             foreach (MonoBehaviour s in to.gameObject.components.OfType<MonoBehaviour>().ToList()) Call(s, message, other);
         }
 
+        /// <summary>The scripts destroy only GameObjects, which take their components and children.</summary>
         static void DestroyNow(Object o)
         {
             if (o.destroyed) return;
             o.destroyed = true;
-            if (o is Component c)
-            {
-                c.gameObject.components.Remove(c);
-                return;
-            }
             var g = (GameObject)o;
             foreach (Transform child in g.transform.children.ToList()) DestroyNow(child.gameObject);
             foreach (Component part in g.components) part.destroyed = true;
