@@ -170,7 +170,10 @@ public class Admin : MonoBehaviour
         // Spends 200 points. The change reaches storage only when Save runs.
         Support -= 200;
         SupportPoints.text= "Support Points  " + Support;
-        SupportPoints2.text = "Support Points  " + Support;
+        if (SegundoBoton)
+        {
+            SupportPoints2.text = "Support Points  " + Support;
+        }
         SaveScript.Progress.SupporPoints = Support;
 
     }

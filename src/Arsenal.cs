@@ -44,9 +44,8 @@ public class Arsenal : MonoBehaviour {
     public void Compra(){
         // The 200 SP check reads the saved progress, not Administrador.
         if(SaveLoadScript.Progress.SupporPoints >= 200){
-            // Buying stops once ArmasDesbloqueadas reaches Length - 1; with 5 weapons, a fifth
-            // unlock is never granted here.
-            if(ArmasDesbloqueadas < ArmasSoldado.Length - 1){
+            // Buying stops once every weapon is unlocked.
+            if(ArmasDesbloqueadas < ArmasSoldado.Length){
                 int i = Random.Range(0,ArmasSoldado.Length);
                 // If the random pick is already unlocked, the first locked weapon in array order
                 // is unlocked instead. The break ensures only one per purchase.

@@ -141,11 +141,17 @@ public class MenuTests
         Assert.Equal("Insufficient SP", arsenal.Texto.text);
         Assert.Equal(new[] { 1, 1, 0, 1 }, arsenal.DesbloqueoSoldado);
 
+        // The last locked weapon sells too, on a menu with one points label.
         Cargar("Menu", Partida(400, armas: new[] { 1, 1, 0, 1 }, desbloqueadas: 3));
+        (Buscar<Admin>("Admin").SegundoBoton, Buscar<Admin>("Admin").SupportPoints2) = (false, null);
         Correr(1.1f);
-        Buscar<Arsenal>("Arsenal").Compra();
-        Assert.Equal("All Weapons Unlock", Buscar<Arsenal>("Arsenal").Texto.text);
-        Assert.Equal(400, Guardado().SupporPoints);
+        arsenal = Buscar<Arsenal>("Arsenal");
+        arsenal.Compra();
+        Assert.Equal(new[] { 1, 1, 1, 1 }, Guardado().ArmasSoldadoGuardado);
+        Assert.Equal(200, Guardado().SupporPoints);
+        arsenal.Compra();
+        Assert.Equal("All Weapons Unlock", arsenal.Texto.text);
+        Assert.Equal(200, Guardado().SupporPoints);
     }
 
     [Fact]
