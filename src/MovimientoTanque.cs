@@ -5,7 +5,7 @@ public class MovimientoTanque : MonoBehaviour
     public float Velocidad;
     public float Tiempo;
     /// <summary>
-    /// Comprobator2B lets Desactivar run only once until it is set true again.
+    /// Comprobator2B lets Desactivar run only once until Tanque sets it true again.
     /// </summary>
     public bool   Comprobator1, Comprobator2, Comprobator1B, Comprobator2B;
     Animator Anim;
@@ -50,6 +50,7 @@ public class MovimientoTanque : MonoBehaviour
     public void Tanque()
     {
         Comprobator1 = true;
+        Comprobator2B = true;
     }
     public void SinMuniciones()
     {

@@ -33,13 +33,13 @@ public class Proyectil : MonoBehaviour
         if(colision.tag== "Enemy")
         {
             colision.gameObject.GetComponent<Enemigo>().Salud(Daño);
-            // The roll is drawn from 0 to probabilidad2. Above probabilidadTraspaso, damage is
-            // divided by 1.5 and a new roll is drawn.
+            // The roll is drawn from 0 to probabilidad2. Above probabilidadTraspaso, the bullet goes
+            // on with its damage divided by 1.5 and a new roll is drawn.
             if(probabilidad>probabilidadTraspaso)
             {
                 Daño = Daño/1.5f;
                 probabilidad = Random.Range(0.0f, probabilidad2);
-                if(Daño>=0)
+                if(Daño<=0)
                 {
                     Destroy(gameObject);
                 }

@@ -43,7 +43,7 @@ public class ProyectilRPG : MonoBehaviour
             {
                 Daño = Daño / 1.5f;
                 probabilidad = Random.Range(0.0f, probabilidad2);
-                if (Daño >= 0)
+                if (Daño <= 0)
                 {
                     // Physics, collider and sprite are turned off first, so the rocket neither
                     // moves nor hits again while it waits to be destroyed.

@@ -61,8 +61,8 @@ public class Vehiculo : MonoBehaviour
         }
         if (Deteccion == true)
         {
-            Test = Torreta.position - EnemigoPs.position;
-            // Looks along the vector from enemy to turret. Lerp by deltaTime turns only part of
+            Test = EnemigoPs.position - Torreta.position;
+            // Looks along the vector from turret to enemy. Lerp by deltaTime turns only part of
             // the way each frame.
             Quaternion rotacion = Quaternion.LookRotation(Test);
             Torreta.rotation = Quaternion.Lerp(Torreta.rotation, rotacion, Time.deltaTime);

@@ -39,6 +39,9 @@ public class CombateTests
         Buscar<DañoMunicion>("DañoMunicion").NuevoNivel();
         Rigidbody2D bala = Buscar<GeneradorS>("GeneradorS").soldado[0].GetComponent<Soldado>().proyectil[0];
         Rigidbody2D cohete = Buscar<Generador3>("Generador3").soldado[0].GetComponent<Soldado>().proyectil[0];
+        // No roll passes probabilidadTraspaso of 1: both go on the first impact.
+        bala.GetComponent<Proyectil>().probabilidadTraspaso = 1;
+        cohete.GetComponent<ProyectilRPG>().probabilidadTraspaso = 1;
         Enemigo zombi = Zombi(0, 10, velocidad: 0);
         zombi.salud = 1000;
         Rigidbody2D disparo = Object.Instantiate(bala, new Vector3(7, Escenas.Carril(0), 0), Quaternion.identity);
@@ -68,6 +71,19 @@ public class CombateTests
         Assert.False(disparo);
         Assert.False(rpg.Colisionador.enabled);
         Assert.Equal(925, zombi.salud);
+
+        // Every roll passes -1: both go on through a zombie, with two thirds of their damage.
+        bala.GetComponent<Proyectil>().probabilidadTraspaso = -1;
+        cohete.GetComponent<ProyectilRPG>().probabilidadTraspaso = -1;
+        Enemigo segundo = Zombi(0, 12, velocidad: 0);
+        segundo.salud = 1000;
+        disparo = Object.Instantiate(bala, new Vector3(7, Escenas.Carril(0), 0), Quaternion.identity);
+        disparo.velocity = new Vector2(10, 0);
+        rpg = Object.Instantiate(cohete, new Vector3(7, Escenas.Carril(0), 0), Quaternion.identity).GetComponent<ProyectilRPG>();
+        rpg.GetComponent<Rigidbody2D>().velocity = new Vector2(10, 0);
+        Correr(0.7f);
+        Assert.Equal(925 - 15 - 60, zombi.salud);
+        Assert.Equal(1000 - 10 - 40, segundo.salud);
     }
 
     [Fact]
@@ -174,7 +190,7 @@ public class CombateTests
         Assert.Equal(-470, zombi.salud);
         Assert.Equal(4, tanque.Municion);
         Assert.Equal(10, tanque.ColisionadorPos.position.x);
-        Assert.True(tanque.Torreta.rotation.w < 0.999f);
+        Assert.True(tanque.Torreta.forward.x > 0.5f);
         Assert.Equal("60", Buscar<Administrador>("Administrador").PuntosS.text);
 
         tanque.Municion = 1;
@@ -184,6 +200,12 @@ public class CombateTests
         Assert.False(tanque.gameObject.activeSelf);
         tanque.Activado();
         Assert.Equal(5, tanque.Municion);
+        // Bought again, it leaves again when its ammunition runs out.
+        tanque.gameObject.SetActive(true);
+        tanque.TanqueMovScript.Tanque();
+        tanque.Municion = 0;
+        Correr(2);
+        Assert.False(tanque.gameObject.activeSelf);
 
         var apache = Buscar<GeneradorVehiculo>("GeneradorApache");
         apache.GenerarVehiculo();
