@@ -35,8 +35,8 @@ public class GameOver : MonoBehaviour {
 	void Update ()
     {
         Tiempo = Time.time;
-        // Whole minutes since game start, e.g. 150 s gives 2.
-        TiempoPartida = Mathf.Floor(Tiempo/60);
+        // Whole minutes since the level loaded, e.g. 150 s gives 2.
+        TiempoPartida = Mathf.Floor(Time.timeSinceLevelLoad/60);
 
         // Each new arrival restarts the countdown, so a zombie only leaves after Cadencia2 seconds
         // with no new arrival.

@@ -76,7 +76,17 @@ public class BaseTests
         Assert.Equal(50, Guardado().SupporPoints);
         Correr(10);
         Assert.False(gameOver);
-        Assert.Equal("", Buscar<GameOver>("GameOver").GameOverTexto.text);
+        gameOver = Buscar<GameOver>("GameOver");
+        Assert.Equal("", gameOver.GameOverTexto.text);
+
+        // The next round counts its own time.
+        Engine.Frame();
+        Buscar<Pausa>("Pausa").Comenzar();
+        Buscar<AdminZonas>("AdminZonas").enabled = false;
+        Correr(50);
+        for (int i = 0; i < 10; i++) gameOver.EnemigoEnBase();
+        Engine.Frame();
+        Assert.Equal("Time Survived  0Min", gameOver.TiempoDuracion.text);
     }
 
     [Fact]

@@ -56,6 +56,7 @@ namespace UnityEngine
             boxes = objects.SelectMany(g => g.components.OfType<BoxCollider2D>()).ToList();
             Time.deltaTime = Step * Time.timeScale;
             Time.time += Time.deltaTime;
+            Time.timeSinceLevelLoad += Time.deltaTime;
             if (Time.deltaTime > 0)
             {
                 StartPending();
@@ -98,6 +99,7 @@ namespace UnityEngine
         static void Load(string scene)
         {
             pending = null;
+            Time.timeSinceLevelLoad = 0;
             if (!scenes.TryGetValue(scene, out Action build))
             {
                 Console.Error.WriteLine($"Scene '{scene}' couldn't be loaded: it is not registered.");
