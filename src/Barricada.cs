@@ -16,7 +16,7 @@ public class Barricada : MonoBehaviour {
     public void GenerarBarricada(){
         // Creado stays true after the first build, so each barricade is bought only once per
         // scene, and its button is disabled to match.
-        if(admin.PuntosDeSoporte >= 25 ){
+        if(admin.PuntosDeSoporte >= Costo ){
             if(Creado==false){
                 barricada.SetActive(true);
                 admin.DescuentoSoporte(Costo);

@@ -137,6 +137,7 @@ public class Soldado : MonoBehaviour
                 SinCargador = true;
                 anim.SetBool("Disparando", false);
                 Invoke("Devolverse", 2);
+                Devolviendose = true;
             }
         }
         if (Mover)
