@@ -36,10 +36,10 @@ public class Admin : MonoBehaviour
         if (SoloAdministradorParaVideoReco == false)
         {
             Support = SaveScript.Progress.SupporPoints;
-            SupportPoints.text = "Support Points  " + (int)Support;
+            SupportPoints.text = "Support Points  " + Support;
             if (SegundoBoton)
             {
-                SupportPoints2.text = "Support Points  " + (int)Support;
+                SupportPoints2.text = "Support Points  " + Support;
             }
         }
         // Cadencia holds the Time.time of the next slider tick.

@@ -69,7 +69,7 @@ public class GameOver : MonoBehaviour {
             // The scene reloads after 10 seconds, while support points are saved immediately.
             Invoke("Restart", 10);
             Comprobador =  true;
-            SaveLoadScript.Progress.SupporPoints = this.Administrador.PuntosDeSoporte;
+            SaveLoadScript.Progress.SupporPoints = Administrador.PuntosDeSoporte;
             SaveLoadScript.Save();
         }
     }

@@ -187,7 +187,7 @@ public class Soldado : MonoBehaviour
             }
             Rigidbody2D proyectilSeleccionado = proyectil[Bala];
             Bala++;
-            Rigidbody2D cartucho = Instantiate(proyectilSeleccionado, cañon.position, cañon.rotation) as Rigidbody2D;
+            Rigidbody2D cartucho = Instantiate(proyectilSeleccionado, cañon.position, cañon.rotation);
             // cañon.forward is the local z axis of the muzzle transform.
             cartucho.velocity = cañon.forward * velocidadDisparo;
             Audio.Play();
