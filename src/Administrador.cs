@@ -24,9 +24,8 @@ public class Administrador : MonoBehaviour {
         ActualizacionRecursos();
     }
     private void ActualizacionRecursos(){
-        // Concatenating with string.Empty turns the int into its decimal text.
-        fondos.text = string.Empty+recursos ;
-        PuntosS.text = string.Empty + PuntosDeSoporte;
+        fondos.text = recursos.ToString();
+        PuntosS.text = PuntosDeSoporte.ToString();
     }
     public void aumento(int aumento){
         recursos += aumento;
