@@ -18,8 +18,8 @@ public class Prueba : MonoBehaviour
         {
             // prueba is true while the object tagged "Enemigo" is within 10 units. That object is
             // looked up only in Start.
-            float Ray = Vector2.Distance(OtroEnemigo.transform.position, transform.position);
-            if(Ray<10)
+            float Distancia = Vector2.Distance(OtroEnemigo.transform.position, transform.position);
+            if(Distancia<10)
             {
                 prueba = true;
             }
