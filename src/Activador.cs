@@ -7,9 +7,9 @@ public class Activador : MonoBehaviour
     
     void Start() {
         // soldadoScript stays null when no object is tagged Player.
-        GameObject PlayerObgect = GameObject.FindGameObjectWithTag("Player");
-        if(PlayerObgect != null){
-            soldadoScript=PlayerObgect.GetComponent<Soldado>();
+        GameObject PlayerObject = GameObject.FindGameObjectWithTag("Player");
+        if(PlayerObject != null){
+            soldadoScript=PlayerObject.GetComponent<Soldado>();
         }
     }
     void OnTriggerEnter2D(Collider2D Colision){
